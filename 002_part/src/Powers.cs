@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Powers : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		if (Input.GetButtonDown("Block"))
+		{
+			// Spawns at this object's position but aimed with shootPosition's rotation, then
+			// pushed once.
+			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.transform.position, this.shootPosition.rotation);
+			rigidbody.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
+		}
+	}
+
+	public Rigidbody prefabBullet;
+
+	public float shootForce;
+
+	public Transform shootPosition;
+}
