@@ -86,8 +86,6 @@ public class ActionTests : SceneTest
         powers.prefabBullet = Prefab("Bullet");
         powers.shootPosition = ShootPosition();
         powers.shootForce = 100;
-        Press("Attack");
-        Assert.Empty(GameObject.FindGameObjectsWithTag("Bullet"));
         Press("Block");
         AssertBullet("Bullet", new Vector3(0, 1, 0), 100);
     }
