@@ -35,7 +35,11 @@ public class ActionTests : SceneTest
         foreach (string button in buttons)
         {
             Assert.False(animator.GetBool(button));
-            Press(button);
+            // Pressed on a frame too short for a physics step.
+            Input.Hold(button);
+            Engine.Frame(0.01f);
+            Input.Release(button);
+            Engine.Frame(0.01f);
             Assert.True(animator.GetBool(button));
         }
     }

@@ -63,14 +63,16 @@ public class MovementTests : SceneTest
         Assert.Equal((-360f, 360f, 0f, 0f), (look.minimumX, look.maximumX, look.minimumY, look.maximumY));
     }
 
-    // An Obstacle zeroes both speeds, so Run moves nothing; leaving it sets 2 and 9.
+    // An Obstacle zeroes both speeds, so neither walking nor Run moves; leaving it sets 2 and 9.
     static void AssertObstacle(GameObject hero, Func<(float, float)> speeds)
     {
         Touch(hero, "OnCollisionEnter", "Obstacle");
         Assert.Equal((0f, 0f), speeds());
+        AssertMoves(hero, null, 0);
         AssertMoves(hero, "Run", 0);
         Touch(hero, "OnCollisionExit", "Obstacle");
         Assert.Equal((2f, 9f), speeds());
+        AssertMoves(hero, null, 2);
     }
 
     static GameObject Walker()
@@ -199,6 +201,13 @@ public class MovementTests : SceneTest
         Engine.Frame();
         Assert.Equal(60 - 60 * 0.02f, camera.fieldOfView, 3);
         Assert.Equal(60, zoom.fov, 3);
+        // Held, it narrows every frame down to 10; released, it widens back to 60.
+        Input.Hold("Fire2");
+        Frames(50);
+        Assert.Equal(10, camera.fieldOfView, 3);
+        Input.Release("Fire2");
+        Frames(50);
+        Assert.Equal(60, camera.fieldOfView, 3);
         foreach ((float set, float clamped) in new[] { (5f, 10f), (70f, 60f) })
         {
             zoom.fov = set;

@@ -16,4 +16,12 @@ public class WebCam : MonoBehaviour
         Sky.material.mainTexture = tex;
         tex.Play();
     }
+    void OnDisable()
+    {
+        // Releases the camera device; Update plays it again once enabled.
+        if (tex != null)
+        {
+            tex.Stop();
+        }
+    }
 }

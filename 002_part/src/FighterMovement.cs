@@ -94,9 +94,11 @@ public class FighterMovement : MonoBehaviour
 		}
 		if (col.gameObject.tag == "Obstacle")
 		{
-			// Touching "Obstacle" zeroes both speeds. Leaving it sets them to 2 and 9.
+			// Touching "Obstacle" zeroes both speeds and the current one. Leaving it sets them to 2
+			// and 9.
 			this.walkSpeed = 0f;
 			this.runSpeed = 0f;
+			this.speed = 0f;
 		}
 	}
 
@@ -114,6 +116,7 @@ public class FighterMovement : MonoBehaviour
 		{
 			this.walkSpeed = 2f;
 			this.runSpeed = 9f;
+			this.speed = (Input.GetButton("Run") ? this.runSpeed : this.walkSpeed);
 		}
 	}
 

@@ -29,8 +29,8 @@ public class GUIControls : MonoBehaviour
 		}
 		else
 		{
-			// Reset to 0 when released so the "Run" animator value drops back.
-			this.controller.run = 0f;
+			// Reset to the keyboard's value when released so the "Run" animator value drops back.
+			this.controller.Running();
 		}
 		if (GUI.RepeatButton(new Rect(990f, 600f, 70f, 70f), this.boost))
 		{
@@ -39,7 +39,7 @@ public class GUIControls : MonoBehaviour
 		}
 		else
 		{
-			this.controller.boost = 0f;
+			this.controller.Boost();
 		}
 		if (GUI.Button(new Rect(915f, 525f, 70f, 70f), this.fight))
 		{

@@ -24,16 +24,7 @@ public class SuperHeroController : MonoBehaviour
 		this.Running();
 		this.Boost();
 		this.Teleport();
-	}
-
-	public virtual void FixedUpdate()
-	{
-		this.animator.SetFloat("Walk", this.v);
-		this.animator.SetFloat("Turn", this.h);
-		this.animator.SetFloat("Run", this.run);
-		this.animator.SetFloat("Boost", this.boost);
-		this.animator.SetBool("AntiGravity", this.Gravity);
-		this.animator.SetBool("Attack2", this.telekinesis);
+		// Presses and releases are read in Update, as a frame may have no physics step or several.
 		if (Input.GetButtonDown("Attack"))
 		{
 			this.animator.SetTrigger("Attack");
@@ -55,6 +46,16 @@ public class SuperHeroController : MonoBehaviour
 		{
 			this.animator.SetTrigger("Block");
 		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		this.animator.SetFloat("Walk", this.v);
+		this.animator.SetFloat("Turn", this.h);
+		this.animator.SetFloat("Run", this.run);
+		this.animator.SetFloat("Boost", this.boost);
+		this.animator.SetBool("AntiGravity", this.Gravity);
+		this.animator.SetBool("Attack2", this.telekinesis);
 	}
 
 	public virtual void Running()

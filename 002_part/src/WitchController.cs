@@ -17,14 +17,8 @@ public class WitchController : MonoBehaviour
 		this.v = Input.GetAxis("Vertical");
 		this.h = Input.GetAxis("Horizontal");
 		this.Running();
-	}
-
-	public virtual void FixedUpdate()
-	{
-		// Triggers fire on the press frame, as seen from FixedUpdate.
-		this.animator.SetFloat("Walk", this.v);
-		this.animator.SetFloat("Turn", this.h);
-		this.animator.SetFloat("Run", this.run);
+		// Triggers fire on the press frame, read in Update as a frame may have no physics step or
+		// several.
 		if (Input.GetButtonDown("Jump"))
 		{
 			this.animator.SetTrigger("Jump");
@@ -41,6 +35,13 @@ public class WitchController : MonoBehaviour
 		{
 			this.animator.SetTrigger("Block");
 		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		this.animator.SetFloat("Walk", this.v);
+		this.animator.SetFloat("Turn", this.h);
+		this.animator.SetFloat("Run", this.run);
 	}
 
 	public virtual void Running()

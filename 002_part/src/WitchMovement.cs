@@ -68,9 +68,11 @@ public class WitchMovement : MonoBehaviour
 		}
 		if (col.gameObject.tag == "Obstacle")
 		{
-			// Touching "Obstacle" zeroes both speeds. Leaving it sets them to 2 and 9.
+			// Touching "Obstacle" zeroes both speeds and the current one. Leaving it sets them to 2
+			// and 9.
 			this.walkSpeed = 0f;
 			this.runSpeed = 0f;
+			this.speed = 0f;
 		}
 	}
 
@@ -88,6 +90,7 @@ public class WitchMovement : MonoBehaviour
 		{
 			this.walkSpeed = 2f;
 			this.runSpeed = 9f;
+			this.speed = (Input.GetButton("Run") ? this.runSpeed : this.walkSpeed);
 		}
 	}
 

@@ -19,8 +19,18 @@ public class Zoom : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// fov is applied before clamping, so a clamped value shows one frame later.
+		// fov is applied before it changes, so a change shows one frame later.
 		this.cam.fieldOfView = this.fov;
+		if (Input.GetButton("Fire2"))
+		{
+			// Narrows every frame while held and widens every frame after, zoom_speed degrees a
+			// second; the checks below keep it between zoom_min and zoom_max.
+			this.fov -= this.zoom_speed * Time.smoothDeltaTime;
+		}
+		else
+		{
+			this.fov += this.zoom_speed * Time.smoothDeltaTime;
+		}
 		if (!(this.fov < this.zoom_max))
 		{
 			this.fov = this.zoom_max;
@@ -28,16 +38,6 @@ public class Zoom : MonoBehaviour
 		if (!(this.fov > this.zoom_min))
 		{
 			this.fov = this.zoom_min;
-		}
-		if (Input.GetButtonDown("Fire2"))
-		{
-			// Changes only on the press and release frames. For example, 60 × 1/60 = 1 degree
-			// each.
-			this.fov -= this.zoom_speed * Time.smoothDeltaTime;
-		}
-		else if (Input.GetButtonUp("Fire2"))
-		{
-			this.fov += this.zoom_speed * Time.smoothDeltaTime;
 		}
 	}
 

@@ -17,6 +17,7 @@ namespace UnityEngine
         internal static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         internal static List<IEnumerator> endOfFrame = new List<IEnumerator>();
         internal static float time;
+        internal static float fixedTime;
 
         // One frame of the given length in seconds, before Time.timeScale.
         public static void Frame(float seconds = 0.02f)
@@ -29,7 +30,12 @@ namespace UnityEngine
             {
                 Call(script, "Start");
             }
-            foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+            // FixedUpdate runs once for each fixed step of 0.02 s of game time passed: none in a
+            // shorter frame, several in a longer one.
+            fixedTime += Time.deltaTime;
+            int steps = (int)Math.Floor(fixedTime / 0.02f + 0.0001f);
+            fixedTime -= steps * 0.02f;
+            foreach (string message in Enumerable.Repeat("FixedUpdate", steps).Concat(new[] { "Update", "OnGUI" }))
             {
                 foreach (MonoBehaviour script in scripts.Where(s => s.gameObject.active))
                 {
@@ -65,6 +71,7 @@ namespace UnityEngine
             started.Clear();
             endOfFrame.Clear();
             time = 0;
+            fixedTime = 0;
             Time.timeScale = 1;
             Input.held.Clear();
             Input.down.Clear();
