@@ -36,10 +36,7 @@ public class ActionTests : SceneTest
         {
             Assert.False(animator.GetBool(button));
             // Pressed on a frame too short for a physics step.
-            Input.Hold(button);
-            Engine.Frame(0.01f);
-            Input.Release(button);
-            Engine.Frame(0.01f);
+            Press(button, 0.01f);
             Assert.True(animator.GetBool(button));
         }
     }

@@ -19,13 +19,13 @@ public abstract class SceneTest
         }
     }
 
-    // Holds the control for one frame, then releases it for the next.
-    protected static void Press(object control)
+    // Holds the control for one frame, then releases it for the next, each of that many seconds.
+    protected static void Press(object control, float seconds = 0.02f)
     {
         Input.Hold(control);
-        Engine.Frame();
+        Engine.Frame(seconds);
         Input.Release(control);
-        Engine.Frame();
+        Engine.Frame(seconds);
     }
 
     // A trigger contact with a new object of that tag, as the physics would deliver it.

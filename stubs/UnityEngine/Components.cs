@@ -16,10 +16,10 @@ namespace UnityEngine
         public float drag;
         public float angularDrag = 0.05f;
 
-        // One fixed step of 0.02 s for a mass of 1.
+        // One fixed step for a mass of 1.
         public void AddForce(Vector3 force)
         {
-            velocity += force * 0.02f;
+            velocity += force * Engine.fixedStep;
         }
     }
 

@@ -19,6 +19,9 @@ namespace UnityEngine
         internal static float time;
         internal static float fixedTime;
 
+        // The physics step: FixedUpdate's period and the time that AddForce acts for.
+        internal const float fixedStep = 0.02f;
+
         // One frame of the given length in seconds, before Time.timeScale.
         public static void Frame(float seconds = 0.02f)
         {
@@ -30,11 +33,11 @@ namespace UnityEngine
             {
                 Call(script, "Start");
             }
-            // FixedUpdate runs once for each fixed step of 0.02 s of game time passed: none in a
-            // shorter frame, several in a longer one.
+            // FixedUpdate runs once for each fixed step of game time passed: none in a shorter
+            // frame, several in a longer one.
             fixedTime += Time.deltaTime;
-            int steps = (int)Math.Floor(fixedTime / 0.02f + 0.0001f);
-            fixedTime -= steps * 0.02f;
+            int steps = (int)Math.Floor(fixedTime / fixedStep + 0.0001f);
+            fixedTime -= steps * fixedStep;
             foreach (string message in Enumerable.Repeat("FixedUpdate", steps).Concat(new[] { "Update", "OnGUI" }))
             {
                 foreach (MonoBehaviour script in scripts.Where(s => s.gameObject.active))
