@@ -24,7 +24,6 @@ public class FighterMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		float axis = Input.GetAxis("Vertical") * this.speed;
 		float axis2 = Input.GetAxis("Horizontal") * this.speed;
 		// Scaling by deltaTime makes the speeds units per second. For example, runSpeed 9 at 60
@@ -45,7 +44,7 @@ public class FighterMovement : MonoBehaviour
 		if (Input.GetButtonDown("Slow"))
 		{
 			this.sloMo = true;
-			if (this.sloMo == flag)
+			if (this.sloMo)
 			{
 				// Only switches from normal speed, to one fifth of it.
 				if (Time.timeScale == 1f)
@@ -71,12 +70,9 @@ public class FighterMovement : MonoBehaviour
 			// velocity every frame until contact ends.
 			if (!this.falling)
 			{
-				float y = this.jumpSpeed;
-				Vector3 vector = this.rigidbody.velocity;
-				float result;
-				vector.y = (result = y);
-				Vector3 velocity;
-				this.rigidbody.velocity = (velocity = vector);
+				Vector3 velocity = this.rigidbody.velocity;
+				velocity.y = this.jumpSpeed;
+				this.rigidbody.velocity = velocity;
 			}
 		}
 	}

@@ -17,7 +17,6 @@ public class GUIControls : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = this.skin;
 		GUI.contentColor = Color.white;
 		// RepeatButton returns true on every OnGUI pass while held, so the movement is scaled by
@@ -75,14 +74,14 @@ public class GUIControls : MonoBehaviour
 		{
 			// Gravity is true only after SuperHeroController has left the "Floor", so tilting
 			// works only in the air.
-			if (this.controller.Gravity == flag)
+			if (this.controller.Gravity)
 			{
 				this.transform.Rotate(100f * Time.deltaTime, 0f, 0f);
 			}
 		}
 		if (GUI.RepeatButton(new Rect(100f, 600f, 70f, 70f), this.down))
 		{
-			if (this.controller.Gravity == flag)
+			if (this.controller.Gravity)
 			{
 				this.transform.Rotate(-100f * Time.deltaTime, 0f, 0f);
 			}

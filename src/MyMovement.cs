@@ -23,8 +23,6 @@ public class MyMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool b = true;
-
         float translation = Input.GetAxis("Vertical") * speed;
         float straffe = Input.GetAxis("Horizontal") * speed;
         // Scaled by Time.timeScale, so slow motion also slows walking.
@@ -55,7 +53,7 @@ public class MyMovement : MonoBehaviour
             sloMo = true;
 
             // Slows only from normal speed, leaving other time scales alone.
-            if (sloMo == b && Time.timeScale == 1)
+            if (sloMo && Time.timeScale == 1)
                 Time.timeScale = 0.2f;
         }
         if (Input.GetButtonUp("Slow"))
@@ -69,13 +67,9 @@ public class MyMovement : MonoBehaviour
         // Held, not pressed: upward velocity is reset each frame until Floor contact ends.
         if (Input.GetButton("Jump") && falling == false)
         {
-            float z = jumpSpeed;
-
-            {
-                Vector3 velocity = this.rigidbody.velocity;
-                velocity.y = z;
-                rigidbody.velocity = velocity;
-            }
+            Vector3 velocity = this.rigidbody.velocity;
+            velocity.y = jumpSpeed;
+            rigidbody.velocity = velocity;
         }
     }
 

@@ -18,7 +18,6 @@ public class SuperHeroMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// For example, boostSpeed 75 at 60 fps moves 1.25 units per frame.
 		float axis = Input.GetAxis("Vertical") * this.speed;
 		float axis2 = Input.GetAxis("Horizontal") * this.speed;
@@ -56,7 +55,7 @@ public class SuperHeroMovement : MonoBehaviour
 		if (Input.GetButtonDown("Slow"))
 		{
 			this.sloMo = true;
-			if (this.sloMo == flag)
+			if (this.sloMo)
 			{
 				if (Time.timeScale == 1f)
 				{

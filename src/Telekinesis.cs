@@ -15,12 +15,11 @@ public class Telekinesis : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (this.Active == flag)
+		if (this.Active)
 		{
 			this.ActiveForce();
 		}
-		else if (this.OnMouseClick == flag)
+		else if (this.OnMouseClick)
 		{
 			this.FunctionOnMouse();
 		}

@@ -45,12 +45,9 @@ public class WitchMovement : MonoBehaviour
 			{
 				// Replaces only the vertical velocity with 12 units per second and keeps
 				// horizontal motion.
-				float y = this.jumpSpeed;
-				Vector3 vector = this.rigidbody.velocity;
-				float result;
-				vector.y = (result = y);
-				Vector3 velocity;
-				this.rigidbody.velocity = (velocity = vector);
+				Vector3 velocity = this.rigidbody.velocity;
+				velocity.y = this.jumpSpeed;
+				this.rigidbody.velocity = velocity;
 			}
 		}
 	}

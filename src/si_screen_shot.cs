@@ -27,7 +27,7 @@ public class si_screen_shot : MonoBehaviour
 		int height = Screen.height;
 		Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 		// Copies the whole screen from its bottom-left into the texture's origin.
-		tex.ReadPixels(new Rect(0f, 0f, (float)width, (float)height), 0, 0);
+		tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
 		tex.Apply();
 		byte[] bytes = tex.EncodeToPNG();
 		// The PNG bytes are already encoded, so the texture is freed right away.
