@@ -24,14 +24,14 @@ public class FighterMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float axis = Input.GetAxis("Vertical") * this.speed;
-		float axis2 = Input.GetAxis("Horizontal") * this.speed;
+		float translation = Input.GetAxis("Vertical") * this.speed;
+		float strafe = Input.GetAxis("Horizontal") * this.speed;
 		// Scaling by deltaTime makes the speeds units per second. For example, runSpeed 9 at 60
 		// fps moves 9 / 60 = 0.15 units per frame.
-		axis *= Time.deltaTime;
-		axis2 *= Time.deltaTime;
-		this.transform.Translate(0f, 0f, axis);
-		this.transform.Translate(axis2, 0f, 0f);
+		translation *= Time.deltaTime;
+		strafe *= Time.deltaTime;
+		this.transform.Translate(0f, 0f, translation);
+		this.transform.Translate(strafe, 0f, 0f);
 		this.animator.SetBool("Falling", this.falling);
 		if (Input.GetButtonDown("Run"))
 		{

@@ -53,14 +53,14 @@ public class GUIControls : MonoBehaviour
 			this.controller.animator.SetTrigger("Attack");
 			// Instantiate with a Rigidbody prefab returns the Rigidbody. The force is applied
 			// once, along shootPosition's forward.
-			Component component = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.shootPosition.position, this.shootPosition.rotation);
-			component.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
+			Rigidbody bullet = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.shootPosition.position, this.shootPosition.rotation);
+			bullet.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
 		}
 		if (GUI.Button(new Rect(1050f, 10f, 70f, 70f), this.block))
 		{
 			this.controller.animator.SetTrigger("Block");
-			Component component2 = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet2, this.shootPosition2.position, this.shootPosition2.rotation);
-			component2.rigidbody.AddForce(this.shootPosition2.forward * this.shootForce2);
+			Rigidbody bullet2 = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet2, this.shootPosition2.position, this.shootPosition2.rotation);
+			bullet2.rigidbody.AddForce(this.shootPosition2.forward * this.shootForce2);
 		}
 		if (GUI.RepeatButton(new Rect(1065f, 525f, 70f, 70f), this.fly))
 		{

@@ -10,8 +10,8 @@ public class Powers : MonoBehaviour
 		{
 			// Spawns at this object's position but aimed with shootPosition's rotation, then
 			// pushed once.
-			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.transform.position, this.shootPosition.rotation);
-			rigidbody.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
+			Rigidbody bullet = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.transform.position, this.shootPosition.rotation);
+			bullet.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
 		}
 	}
 

@@ -9,8 +9,8 @@ public class Powers1 : MonoBehaviour
 		if (Input.GetButtonDown("Attack"))
 		{
 			// Same as Powers, but on "Attack". The spawn point is this object's position.
-			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.transform.position, this.shootPosition.rotation);
-			rigidbody.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
+			Rigidbody bullet = (Rigidbody)UnityEngine.Object.Instantiate(this.prefabBullet, this.transform.position, this.shootPosition.rotation);
+			bullet.rigidbody.AddForce(this.shootPosition.forward * this.shootForce);
 		}
 	}
 

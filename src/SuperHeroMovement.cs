@@ -19,12 +19,12 @@ public class SuperHeroMovement : MonoBehaviour
 	public virtual void Update()
 	{
 		// For example, boostSpeed 75 at 60 fps moves 1.25 units per frame.
-		float axis = Input.GetAxis("Vertical") * this.speed;
-		float axis2 = Input.GetAxis("Horizontal") * this.speed;
-		axis *= Time.deltaTime;
-		axis2 *= Time.deltaTime;
-		this.transform.Translate(0f, 0f, axis);
-		this.transform.Translate(axis2, 0f, 0f);
+		float translation = Input.GetAxis("Vertical") * this.speed;
+		float strafe = Input.GetAxis("Horizontal") * this.speed;
+		translation *= Time.deltaTime;
+		strafe *= Time.deltaTime;
+		this.transform.Translate(0f, 0f, translation);
+		this.transform.Translate(strafe, 0f, 0f);
 		// The else-if chain allows one speed change per frame, with Run first. Releasing either
 		// Run or Boost returns to walk speed.
 		if (Input.GetButtonDown("Run"))

@@ -28,18 +28,18 @@ public class Telekinesis : MonoBehaviour
 	public virtual void ActiveForce()
 	{
 		// Every tagged object is looked up each frame and must have a Rigidbody.
-		Transform[] array = (from go in GameObject.FindGameObjectsWithTag(this.Tag)
+		Transform[] objects = (from go in GameObject.FindGameObjectsWithTag(this.Tag)
 			select go.transform).ToArray();
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < objects.Length; i++)
 		{
-			float num = Vector3.Distance(array[i].transform.position, this.transform.position);
-			if (!(num > this.Distance))
+			float distance = Vector3.Distance(objects[i].transform.position, this.transform.position);
+			if (!(distance > this.Distance))
 			{
 				// Points from the object toward this one. Positive Speed pulls and negative
 				// pushes.
-				Vector3 vector = this.transform.position - array[i].position;
-				vector = vector.normalized;
-				array[i].rigidbody.AddForce(vector * this.Speed);
+				Vector3 direction = this.transform.position - objects[i].position;
+				direction = direction.normalized;
+				objects[i].rigidbody.AddForce(direction * this.Speed);
 			}
 		}
 	}
@@ -70,33 +70,33 @@ public class Telekinesis : MonoBehaviour
 		{
 			this.Speed -= 10f;
 		}
-		Transform[] array = (from go in GameObject.FindGameObjectsWithTag(this.Tag)
+		Transform[] objects = (from go in GameObject.FindGameObjectsWithTag(this.Tag)
 			select go.transform).ToArray();
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < objects.Length; i++)
 		{
 			if (Input.GetButton("Fire1"))
 			{
-				float num = Vector3.Distance(array[i].transform.position, this.transform.position);
-				if (!(num > this.Distance))
+				float distance = Vector3.Distance(objects[i].transform.position, this.transform.position);
+				if (!(distance > this.Distance))
 				{
-					Vector3 vector = this.transform.position - array[i].position;
-					vector = vector.normalized;
-					array[i].rigidbody.AddForce(vector * this.Speed);
+					Vector3 direction = this.transform.position - objects[i].position;
+					direction = direction.normalized;
+					objects[i].rigidbody.AddForce(direction * this.Speed);
 					// While Fire1 is held, objects in range float with custom drag.
-					array[i].rigidbody.useGravity = false;
-					array[i].rigidbody.isKinematic = false;
-					array[i].rigidbody.drag = this.ObjDrag;
-					array[i].rigidbody.angularDrag = this.ObjAnglularDrag;
+					objects[i].rigidbody.useGravity = false;
+					objects[i].rigidbody.isKinematic = false;
+					objects[i].rigidbody.drag = this.ObjDrag;
+					objects[i].rigidbody.angularDrag = this.ObjAnglularDrag;
 				}
 			}
 			else
 			{
 				// On release, every tagged object gets gravity back whatever its distance.
 				// angularDrag returns to 0.05.
-				array[i].rigidbody.useGravity = true;
-				array[i].rigidbody.drag = 0f;
-				array[i].rigidbody.drag = 0f;
-				array[i].rigidbody.angularDrag = 0.05f;
+				objects[i].rigidbody.useGravity = true;
+				objects[i].rigidbody.drag = 0f;
+				objects[i].rigidbody.drag = 0f;
+				objects[i].rigidbody.angularDrag = 0.05f;
 			}
 		}
 	}

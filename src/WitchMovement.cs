@@ -23,12 +23,12 @@ public class WitchMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float axis = Input.GetAxis("Vertical") * this.speed;
-		float axis2 = Input.GetAxis("Horizontal") * this.speed;
-		axis *= Time.deltaTime;
-		axis2 *= Time.deltaTime;
-		this.transform.Translate(0f, 0f, axis);
-		this.transform.Translate(axis2, 0f, 0f);
+		float translation = Input.GetAxis("Vertical") * this.speed;
+		float strafe = Input.GetAxis("Horizontal") * this.speed;
+		translation *= Time.deltaTime;
+		strafe *= Time.deltaTime;
+		this.transform.Translate(0f, 0f, translation);
+		this.transform.Translate(strafe, 0f, 0f);
 		// Drives the fall animation from floor contact, not from velocity.
 		this.animator.SetBool("Falling", this.falling);
 		if (Input.GetButtonDown("Run"))

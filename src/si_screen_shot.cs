@@ -33,8 +33,8 @@ public class si_screen_shot : MonoBehaviour
 		// The PNG bytes are already encoded, so the texture is freed right away.
 		UnityEngine.Object.Destroy(tex);
 		// One file beside the data folder. FileMode.Create overwrites the previous shot.
-		string text = Application.dataPath + "/../SavedScreen.png";
-		FileStream fileStream = new FileStream(text, FileMode.Create);
+		string path = Application.dataPath + "/../SavedScreen.png";
+		FileStream fileStream = new FileStream(path, FileMode.Create);
 		BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 		binaryWriter.Write(bytes);
 		binaryWriter.Close();
