@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9, 11, 12, 14 to 17, 19, 20, 24 and 25: actions, powers, the on-screen controls and screenshots.
+// Actions, powers, the on-screen controls and screenshots.
 public class ActionTests : SceneTest
 {
     static Rigidbody Prefab(string tag)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10, 13, 18, 21, 22 and 23: movement, slow motion, jumps, mouse look and zoom.
+// Movement, slow motion, jumps, mouse look and zoom.
 public class MovementTests : SceneTest
 {
     // With both axes at 1 (and the button held), it moves `speed` units a second forward and right.

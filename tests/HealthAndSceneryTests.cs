@@ -2,8 +2,8 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8: health, the projectile, the mirror, the weapons and the webcam sky.
-public class Part001Tests : SceneTest
+// Health, the projectile, the mirror, the weapons and the webcam sky.
+public class HealthAndSceneryTests : SceneTest
 {
     // From life `from`, each of the tags changes life by `change`.
     static void AssertTable(MonoBehaviour script, float from, float change, string tags)
